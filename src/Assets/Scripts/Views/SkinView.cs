@@ -36,7 +36,7 @@ public class SkinView : SingletonMB<SkinView>
 
         for (int i = 0; i < m_Slots.Count; ++i)
         {
-            Destroy(m_Slots[i].gameObject);
+            Destroy(m_Slots[i]);
         }
 
         m_Slots.Clear();
